@@ -106,9 +106,11 @@ namespace TaoMobile
 
         private void ShowMove(String type)
         {
-            HMSZFrm frm = new HMSZFrm(txtSrcMobile.Text, txtDstMobile.Text, type);
-            frm.SendEvent += new HMSZFrm.Message(this.frm_SendEvent);
-            frm.ShowDialog(this);
+            using (HMSZFrm frm = new HMSZFrm(txtSrcMobile.Text, txtDstMobile.Text, type))
+            {
+                frm.SendEvent += new HMSZFrm.Message(this.frm_SendEvent);
+                frm.ShowDialog(this);
+            }
         }
 
         private void frm_SendEvent(String srcMobile, String dstMobile)
