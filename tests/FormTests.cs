@@ -22,16 +22,16 @@ namespace TaoMobile.Tests
             }
         }
 
-        // Creates HMSZFrm as Form1 does, fills box txtSZ3 and clicks the named button; returns
-        // both lists that SendEvent carried, or null where it was not raised.
-        private static String[] Move(String srcMobile, String dstMobile, String type, String button)
+        // Creates HMSZFrm as Form1 does, fills box txtSZ3 with digit3 and clicks the named button;
+        // returns both lists that SendEvent carried, or null where it was not raised.
+        private static String[] Move(String srcMobile, String dstMobile, String type, String button, String digit3 = "3")
         {
             String[] sent = null;
             using (HMSZFrm frm = new HMSZFrm(srcMobile, dstMobile, type))
             {
                 frm.SendEvent += (src, dst) => sent = new String[] { src, dst };
                 frm.Show();
-                frm.Controls["txtSZ3"].Text = "3";
+                frm.Controls["txtSZ3"].Text = digit3;
                 ((Button)frm.Controls[button]).PerformClick();
             }
             return sent;
@@ -49,6 +49,13 @@ namespace TaoMobile.Tests
         {
             Assert.Equal(new String[] { "13000000000,13312345678", "12345" },
                          Move("13000000000", "13312345678,12345", "up", "button1"));
+        }
+
+        [Fact]
+        public void ABracketInABoxMatchesOnlyABracket()
+        {
+            Assert.Equal(new String[] { "13312345678", "" },
+                         Move("13312345678", "", "down", "button1", "("));
         }
 
         [Fact]

@@ -236,20 +236,21 @@ namespace TaoMobile.View
                 mobile = dstMobile;
             }
             // Digit 1 is fixed as "1", and placeholders {0} to {9} take boxes 2 to 11 in order. An
-            // empty box becomes [0-9]. For example, boxes 3="3" and 11="8" give
+            // empty box becomes [0-9]; a filled box is escaped, so it matches the character typed.
+            // For example, boxes 3="3" and 11="8" give
             // ^1[0-9]3[0-9][0-9][0-9][0-9][0-9][0-9][0-9]8$, which matches 13312345678.
             String patternStr = "^1{0}{1}{2}{3}{4}{5}{6}{7}{8}{9}$";
             String sets = String.Format(patternStr,
-                                        String.IsNullOrEmpty(txtSZ2.Text) ? "[0-9]" : txtSZ2.Text,
-                                        String.IsNullOrEmpty(txtSZ3.Text) ? "[0-9]" : txtSZ3.Text,
-                                        String.IsNullOrEmpty(txtSZ4.Text) ? "[0-9]" : txtSZ4.Text,
-                                        String.IsNullOrEmpty(txtSZ5.Text) ? "[0-9]" : txtSZ5.Text,
-                                        String.IsNullOrEmpty(txtSZ6.Text) ? "[0-9]" : txtSZ6.Text,
-                                        String.IsNullOrEmpty(txtSZ7.Text) ? "[0-9]" : txtSZ7.Text,
-                                        String.IsNullOrEmpty(txtSZ8.Text) ? "[0-9]" : txtSZ8.Text,
-                                        String.IsNullOrEmpty(txtSZ9.Text) ? "[0-9]" : txtSZ9.Text,
-                                        String.IsNullOrEmpty(txtSZ10.Text) ? "[0-9]" : txtSZ10.Text,
-                                        String.IsNullOrEmpty(txtSZ11.Text) ? "[0-9]" : txtSZ11.Text
+                                        String.IsNullOrEmpty(txtSZ2.Text) ? "[0-9]" : Regex.Escape(txtSZ2.Text),
+                                        String.IsNullOrEmpty(txtSZ3.Text) ? "[0-9]" : Regex.Escape(txtSZ3.Text),
+                                        String.IsNullOrEmpty(txtSZ4.Text) ? "[0-9]" : Regex.Escape(txtSZ4.Text),
+                                        String.IsNullOrEmpty(txtSZ5.Text) ? "[0-9]" : Regex.Escape(txtSZ5.Text),
+                                        String.IsNullOrEmpty(txtSZ6.Text) ? "[0-9]" : Regex.Escape(txtSZ6.Text),
+                                        String.IsNullOrEmpty(txtSZ7.Text) ? "[0-9]" : Regex.Escape(txtSZ7.Text),
+                                        String.IsNullOrEmpty(txtSZ8.Text) ? "[0-9]" : Regex.Escape(txtSZ8.Text),
+                                        String.IsNullOrEmpty(txtSZ9.Text) ? "[0-9]" : Regex.Escape(txtSZ9.Text),
+                                        String.IsNullOrEmpty(txtSZ10.Text) ? "[0-9]" : Regex.Escape(txtSZ10.Text),
+                                        String.IsNullOrEmpty(txtSZ11.Text) ? "[0-9]" : Regex.Escape(txtSZ11.Text)
                                         );
             Regex regex = new Regex(sets);
             
@@ -267,13 +268,13 @@ namespace TaoMobile.View
                     else_mobile.Append(f_mobile).Append(",");
                 }
             }
-            // Drops the one trailing comma the loop leaves. A buffer holding a single character is
-            // kept as is.
+            // Drops the one trailing comma the loop leaves. An empty list leaves else_mobile only
+            // that comma, and it becomes empty.
             if (sz_mobile.ToString().Length > 1 && sz_mobile.ToString().EndsWith(","))
             {
                 sz_mobile.Remove(sz_mobile.ToString().Length - 1, 1);
             }
-            if (else_mobile.ToString().Length > 1 && else_mobile.ToString().EndsWith(","))
+            if (else_mobile.ToString().Length > 0 && else_mobile.ToString().EndsWith(","))
             {
                 else_mobile.Remove(else_mobile.ToString().Length - 1, 1);
             }
@@ -281,13 +282,13 @@ namespace TaoMobile.View
             {
                 srcMobile = else_mobile.ToString();
                 // An empty target takes the matches as its whole value. Otherwise the matches
-                // follow the existing entries after a comma.
-                if (dstMobile == null || dstMobile.Length < 1) dstMobile = sz_mobile.ToString(); else dstMobile = dstMobile + "," + sz_mobile.ToString();
+                // follow the existing entries after a comma, and with no match it stays as it is.
+                if (dstMobile == null || dstMobile.Length < 1) dstMobile = sz_mobile.ToString(); else if (sz_mobile.Length > 0) dstMobile = dstMobile + "," + sz_mobile.ToString();
             }
             else
             {
                 dstMobile = else_mobile.ToString();
-                if (srcMobile == null || srcMobile.Length < 1) srcMobile = sz_mobile.ToString(); else srcMobile = srcMobile + "," + sz_mobile.ToString();
+                if (srcMobile == null || srcMobile.Length < 1) srcMobile = sz_mobile.ToString(); else if (sz_mobile.Length > 0) srcMobile = srcMobile + "," + sz_mobile.ToString();
             }
             
             // Subscribers get both lists before DialogResult closes the dialog.
