@@ -270,13 +270,13 @@ namespace TaoMobile.View
             }
             // Drops the one trailing comma the loop leaves. An empty list leaves else_mobile only
             // that comma, and it becomes empty.
-            if (sz_mobile.ToString().Length > 1 && sz_mobile.ToString().EndsWith(","))
+            if (sz_mobile.Length > 1 && sz_mobile.ToString().EndsWith(","))
             {
-                sz_mobile.Remove(sz_mobile.ToString().Length - 1, 1);
+                sz_mobile.Remove(sz_mobile.Length - 1, 1);
             }
-            if (else_mobile.ToString().Length > 0 && else_mobile.ToString().EndsWith(","))
+            if (else_mobile.Length > 0 && else_mobile.ToString().EndsWith(","))
             {
-                else_mobile.Remove(else_mobile.ToString().Length - 1, 1);
+                else_mobile.Remove(else_mobile.Length - 1, 1);
             }
             if ("down".Equals(moveType))
             {
