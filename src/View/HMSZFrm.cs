@@ -256,8 +256,8 @@ namespace TaoMobile.View
             
             // Entries are compared as they stand. Only an 11-character entry can match, so an
             // empty entry goes to the non-matching list.
-            String[] forceCompareMobiles = mobile.Split(',');
-            foreach(String f_mobile in forceCompareMobiles) 
+            String[] mobiles = mobile.Split(',');
+            foreach(String f_mobile in mobiles) 
             {
                 if (regex.IsMatch(f_mobile))
                 {
